@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace EyeAndDagger;
 [BepInPlugin(PluginGuid, PluginName, PluginVersion)]
-[BepInDependency("cyantist.inscryption.api")]
+[BepInDependency(APIGUID)]
 public class Plugin : BaseUnityPlugin
 {
     public const string APIGUID = "cyantist.inscryption.api";
