@@ -72,8 +72,7 @@ public class Plugin : BaseUnityPlugin
         {
             // Active state is read from the global AscensionSaveData.Data, while the changes go to
             // the patched instance.
-            bool CheckDagger = AscensionSaveData.Data.ChallengeIsActive(daggerChallenge.challengeType);
-            if (CheckDagger)
+            if (AscensionSaveData.Data.ChallengeIsActive(daggerChallenge.challengeType))
             {
                 // Only swap when fewer than two lives-reducing challenges are active; with two or
                 // more the pliers stay and no dagger is added.
@@ -85,8 +84,7 @@ public class Plugin : BaseUnityPlugin
                     __instance.currentRun.consumables.Add("SpecialDagger");
                 }
             }
-            bool CheckGoatEye = AscensionSaveData.Data.ChallengeIsActive(goatEyeChallenge.challengeType);
-            if (CheckGoatEye)
+            if (AscensionSaveData.Data.ChallengeIsActive(goatEyeChallenge.challengeType))
             {
                 __instance.currentRun.eyeState = EyeballState.Goat;
             }
